@@ -10,14 +10,23 @@ fresh() { export XDG_CONFIG_HOME=$(mktemp -d); log=$XDG_CONFIG_HOME/OCR3_4.log; 
 # wait with one sleep rather than polling.
 
 fresh
-mono bin/Debug/net48/OCR3_4.exe & pid=$!
+./start & pid=$!
 sleep 5
 check "start: window stays up, one start line, no error" "$(kill -0 $pid 2>/dev/null && [ "$(grep -c '\[94\]$' "$log")" = 1 ] && [ "$(wc -l <"$log")" = 1 ] && echo ok)"
 kill $pid; wait $pid
 
 fresh
-env -u DISPLAY mono bin/Debug/net48/OCR3_4.exe
+env -u DISPLAY ./start
 check "no display: exits 0, error logged with its exception" "$([ $? = 0 ] && grep -q '\[156\] .*Exception' "$log" && echo ok)"
+
+fresh
+./start & first=$!
+sleep 5
+cp "$(command -v sleep)" "$XDG_CONFIG_HOME/OCR3_4x"; "$XDG_CONFIG_HOME/OCR3_4x" 60 & other=$!
+./start & second=$!
+sleep 5
+check "second start ends the first copy, not itself, not another name" "$(! kill -0 $first 2>/dev/null && kill -0 $second && kill -0 $other && [ "$(grep -c '\[94\]$' "$log")" = 2 ] && echo ok)"
+kill $first $second $other 2>/dev/null; wait
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
